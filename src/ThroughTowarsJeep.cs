@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class ThroughTowarsJeep : MonoBehaviour
+{
+    private GameObject Jeep;
+    private bool flag;
+    // Use this for initialization
+    void Start()
+    {
+
+        if(JeepPower.Jeep_On)
+            {
+                Jeep = GameObject.Find("Jeep/BarrelPoint");
+            }
+        
+    }
+
+    void FixedUpdate()
+    {
+
+        if(JeepPower.Jeep_On)
+        {
+            if (Mathf.Abs(transform.position.z - Jeep.transform.position.z) < 20 && !flag)
+            {
+                print("Trow");
+               gameObject.GetComponent<Rigidbody>().isKinematic=false;
+               transform.parent.GetChild(1).LookAt(Jeep.transform);
+               transform.parent.GetChild(1).GetChild(0).GetComponent<Animator>().SetTrigger("Throw");
+               Vector3 ShootDirection = (Jeep.transform.position - transform.position).normalized;
+               GetComponent<Rigidbody>().AddForce(transform.parent.GetChild(1).forward * 1500);
+               flag=true;
+            }
+        }
+	
+	}
+}

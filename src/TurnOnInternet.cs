@@ -1,0 +1,35 @@
+using UnityEngine;
+using System.Collections;
+
+public class TurnOnInternet : MonoBehaviour {
+
+
+    /// <summary>
+    /// Static, so the check runs once per app session rather than on every scene load.
+    /// </summary>
+    public static bool flag = false;
+	// Use this for initialization
+	void Start () {
+	    if(!flag){
+        WWW url_Submission;
+        url_Submission = new WWW("https://www.google.co.in/");
+
+        StartCoroutine(waitSubmission(url_Submission));
+        flag = true;
+		}
+	}
+	
+	IEnumerator waitSubmission(WWW url_Submission)
+	{
+        yield return url_Submission;
+
+        if (url_Submission.error != null)
+        {
+            // Full scale shows the no-internet notice when the request fails; zero scale hides it.
+            transform.localScale = new Vector3(1, 1, 1);
+        }
+        else {
+            transform.localScale = new Vector3(0, 0, 0);
+        }
+	}
+}
