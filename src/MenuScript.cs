@@ -14,7 +14,7 @@ public class MenuScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        // Update overwrites this texture from SoundPlayScript.PlaySound on the first frame.
+        // The stored sound setting, which SoundPlayScript put in force at launch; Update keeps it in step.
         if (PlayerPrefs.GetInt("musicoff") == 1)
             soundButton.texture = soundOff;
       

@@ -112,7 +112,7 @@ public class SoundPlayScript : MonoBehaviour
         }
         if (PlayerPrefs.GetInt("musicoff") == 1)
         {
-
+            PlaySound = false;
         }
     }
 
@@ -152,6 +152,7 @@ public class SoundPlayScript : MonoBehaviour
             AudioListener.volume = 1;
             musicoff = 0;
         }
+        PlayerPrefs.SetInt("musicoff", musicoff);
 
         #region PlayerMoveSound
 

@@ -107,6 +107,7 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value)
         {
+            if (values.TryGetValue(key, out int old) && old == value) return;
             values[key] = value;
             if (file != null) File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
         }
