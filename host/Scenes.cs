@@ -11,6 +11,7 @@ public static partial class Scenes
 {
     static bool registered;
     static int slot;
+    static GameObject mainCamera;
 
     public static void Register()
     {
@@ -21,6 +22,7 @@ public static partial class Scenes
         Scene("Splash", () => Add<Spash_Script>("Splash"));
         Scene("Menu", Menu);
         Scene("AboutUs", AboutUs);
+        Scene("GameScene", GameScene);
     }
 
     static void Scene(string name, Action build)
@@ -28,9 +30,9 @@ public static partial class Scenes
         Engine.Scene(name, () =>
         {
             slot = 0;
-            GameObject camera = Obj("Main Camera", tag: "MainCamera");
-            camera.AddComponent<Camera>();
-            camera.AddComponent<AspectRatio>();
+            mainCamera = Obj("Main Camera", tag: "MainCamera");
+            mainCamera.AddComponent<Camera>();
+            mainCamera.AddComponent<AspectRatio>();
             build();
         });
     }

@@ -9,7 +9,7 @@ public class SmoothTranslation : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-	
+		TargetPosition = 0;
 	}
 	
 	// Update is called once per frame

@@ -24,6 +24,17 @@ public abstract class Play : IDisposable
         Game.Launch(prefs);
     }
 
+    /// <summary>A launch with the tutorial done, into GameScene from the menu.</summary>
+    protected void PlayGame(params string[] savedPrefs)
+    {
+        Launch(savedPrefs.Append("Tutorial=5").ToArray());
+        Do("wait 6", "tap playButton", "wait 0.1");
+        Assert.Equal("GameScene", Level);
+    }
+
+    protected static Vector3 At(string name) { return Find(name).transform.position; }
+    protected static bool Triggered(string name, string trigger) { return Find(name).GetComponent<Animator>().triggers.Contains(trigger); }
+
     protected void Do(params string[] lines)
     {
         foreach (string line in lines) Assert.True(Game.Run(line), line);
