@@ -75,7 +75,7 @@ public class PlayerMotion : MonoBehaviour
 
 		if (hit)
 		{
-			StartCoroutine("hittaken", 10.0f);
+			StartCoroutine("hittaken");
 
 		}
 	}

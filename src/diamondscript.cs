@@ -16,7 +16,7 @@ public class diamondscript : MonoBehaviour {
 	void Update () {
 				if(hit)
 				{
-						StartCoroutine("hittaken",10f);
+						StartCoroutine("hittaken");
 				}
 		// Diamonds that fall behind the camera are destroyed one second later.
 		if(transform.position.z<cameraPos.position.z)
