@@ -30,9 +30,8 @@ public class Obstacles : MonoBehaviour {
 		// Spawns 150 units ahead of the jeep, at a random x between -1.5 and 1.5.
 		Position_Obstacle = new Vector3(Random.Range(-1.5f,1.5f),-2.8f,Jeep.transform.position.z+150);
 
-		// Random.Range with ints excludes the upper bound, so only the first two prefabs are ever
-		// picked.
-		int i =Random.Range(0,2);
+		// Random.Range with ints excludes the upper bound, so every prefab can be picked.
+		int i =Random.Range(0,Obstacles_Object.Length);
 		Instantiate(Obstacles_Object[i],Position_Obstacle,Obstacles_Object[i].transform.rotation);
 		Obstacle_Flag = false;
 	
