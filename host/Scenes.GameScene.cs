@@ -20,7 +20,18 @@ public static partial class Scenes
         Rigidbody body = go.AddComponent<Rigidbody>();
         body.useGravity = gravity;
         body.isKinematic = kinematic;
+        body.constraints = RigidbodyConstraints.FreezeRotation;
         return body;
+    }
+
+    /// <summary>
+    /// The runner's body. Its height is frozen: the stand-in has no gravity to bring a jump back
+    /// down, so a jump shows in the animator alone.
+    /// </summary>
+    static void RunnerBody(GameObject runner, bool gravity)
+    {
+        Body(runner, gravity).constraints |= RigidbodyConstraints.FreezePositionY;
+        Box(runner, new Vector3(1, 2, 1), new Vector3(0, -0.5f, 0));
     }
 
     /// <summary>Seven contiguous road pieces tagged "Plane", each a solid surface whose top is at y = -4.15.</summary>
@@ -181,8 +192,7 @@ public static partial class Scenes
         // The runner on foot.
         GameObject player = Obj("Player", tag: "Player", at: new Vector3(0, -3.68f, 0));
         player.transform.rotation = Quaternion.Euler(0, 90, 0);
-        Body(player);
-        Box(player, new Vector3(1, 2, 1), new Vector3(0, -0.5f, 0));
+        RunnerBody(player, false);
         player.AddComponent<Animator>();
         GameObject sword = Obj("Sword", player, "Sword");
         Box(sword, new Vector3(1.5f, 2, 2), new Vector3(0, -0.5f, 1), trigger: true, enabled: false);

@@ -22,6 +22,7 @@ public static partial class Scenes
         Scene("Splash", () => Add<Spash_Script>("Splash"));
         Scene("Menu", Menu);
         Scene("AboutUs", AboutUs);
+        Scene("Tutorial", Tutorial);
         Scene("GameScene", GameScene);
     }
 

@@ -5,10 +5,15 @@ using System.Linq;
 
 namespace UnityEngine
 {
+    [System.Flags]
+    public enum RigidbodyConstraints { None = 0, FreezePositionY = 4, FreezeRotation = 112 }
+
     public class Rigidbody : Component
     {
         public Vector3 velocity;
         public bool isKinematic, useGravity = true;
+        /// <summary>Set in the scene, as an inspector value; the stand-in honours FreezePositionY.</summary>
+        public RigidbodyConstraints constraints;
         public float mass = 1f;
         public Vector3 centerOfMass;
 
@@ -90,7 +95,11 @@ namespace UnityEngine
         {
             foreach (GameObject go in Engine.Live())
                 if (go.activeInHierarchy && go.GetComponent<Rigidbody>() is Rigidbody r && !r.isKinematic)
-                    go.transform.position = go.transform.position + r.velocity * Engine.FrameTime;
+                {
+                    Vector3 move = r.velocity * Engine.FrameTime;
+                    if ((r.constraints & RigidbodyConstraints.FreezePositionY) != 0) move.y = 0;
+                    go.transform.position = go.transform.position + move;
+                }
 
             List<Collider> all = Colliders();
             var bounds = all.Select(c => c.Bounds()).ToList();
