@@ -57,12 +57,13 @@ public static class Game
         return Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? Engine.Live().FirstOrDefault(g => g.name == name);
     }
 
-    /// <summary>A finger pressed and lifted at a point of the screen.</summary>
+    /// <summary>A finger pressed and lifted at a point of the screen, then a frame for the screen to answer.</summary>
     public static void TapAt(Vector2 point)
     {
         Input.SetTouch(TouchPhase.Began, point);
         Frame();
         Input.SetTouch(TouchPhase.Ended, point);
+        Frame();
         Frame();
     }
 
@@ -77,10 +78,14 @@ public static class Game
             TapAt(new Vector2(r.x + r.width / 2, r.y + r.height / 2));
             return true;
         }
-        // The engine's mouse picking: the object under the finger gets OnMouseDown and OnMouseUp.
+        // The engine's mouse picking: the object under the finger gets OnMouseDown and OnMouseUp;
+        // an object scaled to nothing is not under it.
+        for (Transform t = go.transform; t != null; t = t.parent)
+            if (t.localScale.x == 0) return false;
         Engine.SendMessage(go, "OnMouseDown");
         Frame();
         Engine.SendMessage(go, "OnMouseUp");
+        Frame();
         Frame();
         return true;
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -10,7 +11,10 @@ using UnityEngine;
 public static partial class Scenes
 {
     static bool registered;
-    static int slot;
+    // Each scene lays its GUI out in cells of its own, so a finger lifted after a level load is
+    // not over a button of the next scene.
+    static readonly Dictionary<string, int> firstSlot = new Dictionary<string, int>();
+    static int slot, nextSlot;
     static GameObject mainCamera;
 
     public static void Register()
@@ -24,17 +28,20 @@ public static partial class Scenes
         Scene("AboutUs", AboutUs);
         Scene("Tutorial", Tutorial);
         Scene("GameScene", GameScene);
+        Scene("GameOver", GameOver);
+        Scene("LeaderBoard", LeaderBoard);
     }
 
     static void Scene(string name, Action build)
     {
         Engine.Scene(name, () =>
         {
-            slot = 0;
+            if (!firstSlot.TryGetValue(name, out slot)) firstSlot[name] = slot = nextSlot;
             mainCamera = Obj("Main Camera", tag: "MainCamera");
             mainCamera.AddComponent<Camera>();
             mainCamera.AddComponent<AspectRatio>();
             build();
+            nextSlot = Math.Max(nextSlot, slot);
         });
     }
 
@@ -94,6 +101,7 @@ public static partial class Scenes
         menu.playButton.texture = menu.playButtonUp;
         menu.helpButton.texture = menu.helpButtonUp;
         menu.aboutButton.texture = menu.aboutUp;
+        MenuExtras();
     }
 
     static void AboutUs()

@@ -94,7 +94,7 @@ public class CallingAds : MonoBehaviour {
 		}
 	}
 
-	void ApplicationQuit()
+	void OnApplicationQuit()
 	{
 		interstitial.Destroy();
 	}

@@ -141,8 +141,8 @@ public class GettingPlayerDetails : MonoBehaviour {
                     {
                         if (SubmitScore.player_PhoneNo.Length >= 10)
                         {
-                            submitScoreScript.submitDetails();
                             SubmitScore.SUBMIT_SCORE = true;
+                            submitScoreScript.submitDetails();
                         }
                         else
                         {

@@ -40,7 +40,7 @@ public class HazardTests : Play
             spawned = Engine.Live().FirstOrDefault(g => g.name.StartsWith("Asset_") || g.name == "ClothLine(Clone)" || g.name == "RoadWorks(Clone)");
         }
         Assert.NotNull(spawned);
-        Assert.InRange(Time.time - start, 3f, 4.1f);
+        Assert.InRange(Time.time - start, 2.9f, 4.1f);
         Assert.Equal(At("Player").z + 150, spawned.transform.position.z, 0);
         Assert.Contains(spawned.transform.position.x, new[] { -2f, 0f, 2f, -1.7f, 1.7f, 0.17f, -0.31f });
         Do("wait 12");

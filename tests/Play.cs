@@ -11,6 +11,20 @@ public abstract class Play : IDisposable
 {
     protected readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N"));
     protected readonly StringWriter log = new StringWriter();
+    protected static readonly string scores = Path.Combine(Path.GetTempPath(), "scores-" + Guid.NewGuid().ToString("N"));
+    /// <summary>The score server stand-in, which the scripts reach through http_proxy.</summary>
+    protected static readonly ScoreServer server;
+
+    static Play()
+    {
+        var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        server = new ScoreServer(port, scores);
+        server.Start();
+        Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+    }
 
     protected Play()
     {
@@ -21,6 +35,7 @@ public abstract class Play : IDisposable
     protected void Launch(params string[] savedPrefs)
     {
         File.WriteAllLines(prefs, savedPrefs);
+        File.WriteAllText(scores, "");
         Game.Launch(prefs);
     }
 

@@ -161,8 +161,6 @@ namespace UnityEngine
                 return;
             }
             object wait = c.routine.Current;
-            // The network is taken as instant in game time: a request is done before the next frame.
-            if (wait is WWW www) www.Wait();
             float due = wait is WaitForSeconds w ? Time.time + w.seconds : Time.time;
             coroutines.Add((c, wait, due, frame));
         }

@@ -133,15 +133,20 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    /// <summary>A GET request, started when made; the standard http_proxy setting applies.</summary>
+    /// <summary>
+    /// A GET request; the standard http_proxy setting applies. The network is taken as instant in
+    /// game time: the request is done when the WWW is made, so requests reach a server in the order made.
+    /// </summary>
     public class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-        readonly Task request;
         public string error { get; private set; }
         public string text { get; private set; } = "";
 
-        public WWW(string url) { request = Get(url); }
+        public WWW(string url)
+        {
+            Get(url).Wait();
+        }
 
         async Task Get(string url)
         {
@@ -157,8 +162,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isDone { get { return request.IsCompleted; } }
-        internal void Wait() { request.Wait(); }
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
     }
 
