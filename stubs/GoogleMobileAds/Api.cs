@@ -20,38 +20,23 @@ namespace GoogleMobileAds.Api
     public class AdRequest
     {
         public const string TestDeviceSimulator = "SIMULATOR";
-        public List<string> TestDevices { get; private set; }
-        public List<string> Keywords { get; private set; }
-        public Gender Gender { get; private set; }
-        public DateTime? Birthday { get; private set; }
-        public bool? ChildDirected { get; private set; }
-        public Dictionary<string, string> Extras { get; private set; }
-
-        AdRequest(Builder builder)
-        {
-            TestDevices = new List<string>(builder.testDevices);
-            Keywords = new List<string>(builder.keywords);
-            Gender = builder.gender;
-            Birthday = builder.birthday;
-            ChildDirected = builder.childDirected;
-            Extras = new Dictionary<string, string>(builder.extras);
-        }
+        internal readonly List<string> testDevices = new List<string>(), keywords = new List<string>();
+        internal readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+        internal Gender gender;
+        internal DateTime? birthday;
+        internal bool? childDirected;
 
         public class Builder
         {
-            internal readonly List<string> testDevices = new List<string>(), keywords = new List<string>();
-            internal readonly Dictionary<string, string> extras = new Dictionary<string, string>();
-            internal Gender gender;
-            internal DateTime? birthday;
-            internal bool? childDirected;
+            readonly AdRequest request = new AdRequest();
 
-            public Builder AddTestDevice(string deviceId) { testDevices.Add(deviceId); return this; }
-            public Builder AddKeyword(string keyword) { keywords.Add(keyword); return this; }
-            public Builder SetGender(Gender value) { gender = value; return this; }
-            public Builder SetBirthday(DateTime value) { birthday = value; return this; }
-            public Builder TagForChildDirectedTreatment(bool value) { childDirected = value; return this; }
-            public Builder AddExtra(string key, string value) { extras[key] = value; return this; }
-            public AdRequest Build() { return new AdRequest(this); }
+            public Builder AddTestDevice(string deviceId) { request.testDevices.Add(deviceId); return this; }
+            public Builder AddKeyword(string keyword) { request.keywords.Add(keyword); return this; }
+            public Builder SetGender(Gender gender) { request.gender = gender; return this; }
+            public Builder SetBirthday(DateTime birthday) { request.birthday = birthday; return this; }
+            public Builder TagForChildDirectedTreatment(bool value) { request.childDirected = value; return this; }
+            public Builder AddExtra(string key, string value) { request.extras[key] = value; return this; }
+            public AdRequest Build() { return request; }
         }
     }
 

@@ -30,7 +30,6 @@ namespace UnityEngine
         public static bool quit;
         /// <summary>Told of each level load: the name, and whether a builder made the scene.</summary>
         public static Action<string, bool> levelLoaded;
-        public static int errors;
 
         /// <summary>Registers a scene builder; the order of calls is the build order.</summary>
         public static void Scene(string name, Action build) { scenes.Add((name, build)); }
@@ -116,7 +115,6 @@ namespace UnityEngine
             try { return m.Invoke(mb, args); }
             catch (TargetInvocationException e)
             {
-                errors++;
                 Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " in " + mb.GetType().Name + "." + message);
                 return null;
             }
@@ -156,7 +154,6 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                errors++;
                 Debug.Log(e.GetType().Name + ": " + e.Message + " in a coroutine of " + c.owner.GetType().Name);
                 return;
             }

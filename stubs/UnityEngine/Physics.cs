@@ -73,7 +73,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics
@@ -169,7 +168,7 @@ namespace UnityEngine
                 }
                 if (miss || near > far || near < 0 || near > best) continue;
                 best = near;
-                hitInfo = new RaycastHit { collider = c, distance = near };
+                hitInfo = new RaycastHit { collider = c };
             }
             return hitInfo.collider != null;
         }
