@@ -5,14 +5,11 @@ using Xunit;
 /// <summary>Obstacles, pickups, enemies, game over and save-me, in the host's GameScene.</summary>
 public class HazardTests : Play
 {
-    /// <summary>GameScene with the generators' pending spawns called off, so that a test places its own.</summary>
+    /// <summary>GameScene with no spawns of its own, so that a test places its own.</summary>
     void QuietGame(params string[] savedPrefs)
     {
         PlayGame(savedPrefs);
-        Script<Obstacles_Vehicle>().CancelInvoke("Obstacles_Func");
-        Find("Obstacles_Vehicles").SetActive(false);
-        Script<EnemyGenerator>().CancelInvoke("GeneratorFunc");
-        Find("EnemyGenerator").SetActive(false);
+        ClearRoad();
         Find("CoinGenerator").SetActive(false);
     }
 
@@ -24,8 +21,6 @@ public class HazardTests : Play
 
     static GameObject Road(int i) { return Script<Obstacles_Vehicle>().Obstacles_Object[i]; }
     static GameObject Enemy(int i) { return Script<EnemyGenerator>().Enemy[i]; }
-
-    static GameObject[] Clones(string prefab) { return Engine.Live().Where(g => g.name == prefab + "(Clone)").ToArray(); }
 
     [Fact]
     public void RoadObstaclesSpawnAheadInTheirLanesAndGoOnceBehind()

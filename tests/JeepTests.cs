@@ -5,17 +5,12 @@ using Xunit;
 
 public class JeepTests : Play
 {
-    /// <summary>GameScene with no road obstacles or enemies pending, so that the runner lives to the power-up.</summary>
-    void ClearRoad()
+    /// <summary>GameScene with no road obstacles or enemies, so that the runner lives to the power-up.</summary>
+    void ClearGame()
     {
         PlayGame();
-        Script<Obstacles_Vehicle>().CancelInvoke("Obstacles_Func");
-        Find("Obstacles_Vehicles").SetActive(false);
-        Script<EnemyGenerator>().CancelInvoke("GeneratorFunc");
-        Find("EnemyGenerator").SetActive(false);
+        ClearRoad();
     }
-
-    static GameObject[] Clones(string prefab) { return Engine.Live().Where(g => g.name == prefab + "(Clone)").ToArray(); }
 
     static bool Playing(string source)
     {
@@ -32,7 +27,7 @@ public class JeepTests : Play
     /// <summary>The power-up placed by its invoker now, and the runner driven into it.</summary>
     void InTheJeep()
     {
-        ClearRoad();
+        ClearGame();
         Script<JeepPowerInvoker>().Invoke("JeepGenrator", 0);
         UntilJeep(8);
     }
@@ -40,7 +35,7 @@ public class JeepTests : Play
     [Fact]
     public void ThePowerUpTurnsTheRunnerIntoTheJeepForFifteenSeconds()
     {
-        ClearRoad();
+        ClearGame();
         Assert.True(Playing("runSource"));
         Do("wait 39.8");
         Assert.Empty(Clones("JeepPowerUp"));
@@ -129,7 +124,7 @@ public class JeepTests : Play
     [Fact]
     public void EachModeClearsTheOtherModesObstacles()
     {
-        ClearRoad();
+        ClearGame();
         GameObject bus = (GameObject)Object.Instantiate(Script<Obstacles_Vehicle>().Obstacles_Object[0], new Vector3(2, -3.89f, At("Player").z + 140), Quaternion.identity);
         Script<JeepPowerInvoker>().Invoke("JeepGenrator", 0);
         UntilJeep(8);

@@ -47,6 +47,17 @@ public abstract class Play : IDisposable
         Assert.Equal("GameScene", Level);
     }
 
+    /// <summary>The road obstacles' and enemies' pending spawns called off and their generators stopped, so that the runner lives on or a test places its own.</summary>
+    protected static void ClearRoad()
+    {
+        Script<Obstacles_Vehicle>().CancelInvoke("Obstacles_Func");
+        Find("Obstacles_Vehicles").SetActive(false);
+        Script<EnemyGenerator>().CancelInvoke("GeneratorFunc");
+        Find("EnemyGenerator").SetActive(false);
+    }
+
+    protected static GameObject[] Clones(string prefab) { return Engine.Live().Where(g => g.name == prefab + "(Clone)").ToArray(); }
+    protected static bool Shown(string name) { return Find(name).activeInHierarchy; }
     protected static Vector3 At(string name) { return Find(name).transform.position; }
     protected static bool Triggered(string name, string trigger) { return Find(name).GetComponent<Animator>().triggers.Contains(trigger); }
 

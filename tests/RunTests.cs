@@ -44,10 +44,7 @@ public class RunTests : Play
     public void SpeedRisesAfterThirtyToThirtyFiveSecondsAndTheRoadNeverEnds()
     {
         PlayGame();
-        Find("Obstacles_Vehicles").SetActive(false);
-        Script<Obstacles_Vehicle>().CancelInvoke("Obstacles_Func");
-        Find("EnemyGenerator").SetActive(false);
-        Script<EnemyGenerator>().CancelInvoke("GeneratorFunc");
+        ClearRoad();
         Do("wait 29.8");
         Assert.Equal(15, Script<PlayerMotion>().PlayerSpeed);
         Do("wait 5.5");

@@ -9,7 +9,6 @@ using Xunit;
 public class ScoreTests : Play
 {
     static string Text(string name) { return Find(name).GetComponent<TextMesh>().text; }
-    static bool Shown(string name) { return Find(name).activeInHierarchy; }
     static string Day(int daysAgo) { return DateTime.Today.AddDays(-daysAgo).ToString("yyyy-MM-dd"); }
 
     /// <summary>A run that ends with no diamond to spend, into the GameOver screen.</summary>

@@ -3,7 +3,6 @@ using Xunit;
 
 public class TutorialTests : Play
 {
-    static bool Shown(string name) { return Find(name).activeInHierarchy; }
 
     void UntilShown(string name)
     {
