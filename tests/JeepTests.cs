@@ -63,9 +63,11 @@ public class JeepTests : Play
         Assert.False(Find("Jeep").activeInHierarchy);
         Assert.DoesNotContain(Engine.Live(), g => g.name is "Dustbin(Clone)" or "Cart(Clone)" or "BarrelThrower(Clone)");
         Assert.Same(Find("refPlayer").transform, Script<SmoothFollow_CSharp>().Target);
-        Do("wait 0.1");
-        Assert.True(JeepPowerInvoker.Invoke_Flag);
         Assert.True(Playing("runSource"));
+        Do("wait 39.8");
+        Assert.Empty(Clones("JeepPowerUp"));
+        for (start = Time.time; Clones("JeepPowerUp").Length == 0 && Time.time < start + 10.3f;) Do("wait 0.02");
+        Assert.Single(Clones("JeepPowerUp"));
     }
 
     [Fact]

@@ -56,6 +56,25 @@ public class RunTests : Play
     }
 
     [Fact]
+    public void FasterSpeedsWaitLongerForTheNextSpeedUpAndItStopsAboveTwentyFive()
+    {
+        PlayGame();
+        ClearRoad();
+        PlayerMotion motion = Script<PlayerMotion>();
+        var flag = typeof(PlayerMotion).GetField("PlayerSpeed_Flag", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        foreach (var (speed, min, max, next) in new[] { (21f, 45f, 60f, 24f), (24f, 80f, 100f, 27f), (27f, 80f, 100f, 27f) })
+        {
+            motion.CancelInvoke("PlayerSpeedFunc");
+            motion.PlayerSpeed = speed;
+            flag.SetValue(motion, false);
+            Do("wait " + (min - 0.1f));
+            Assert.Equal(speed, motion.PlayerSpeed);
+            Do("wait " + (max - min + 0.2f));
+            Assert.Equal(next, motion.PlayerSpeed);
+        }
+    }
+
+    [Fact]
     public void PauseStopsTimeAndItsMenuResumesRestartsOrLeaves()
     {
         PlayGame();
