@@ -20,7 +20,6 @@ public static partial class Scenes
         Rigidbody body = go.AddComponent<Rigidbody>();
         body.useGravity = gravity;
         body.isKinematic = kinematic;
-        body.constraints = RigidbodyConstraints.FreezeRotation;
         return body;
     }
 
@@ -30,7 +29,7 @@ public static partial class Scenes
     /// </summary>
     static void RunnerBody(GameObject runner, bool gravity)
     {
-        Body(runner, gravity).constraints |= RigidbodyConstraints.FreezePositionY;
+        Body(runner, gravity).constraints = RigidbodyConstraints.FreezePositionY;
         Box(runner, new Vector3(1, 2, 1), new Vector3(0, -0.5f, 0));
     }
 

@@ -6,7 +6,7 @@ using System.Linq;
 namespace UnityEngine
 {
     [System.Flags]
-    public enum RigidbodyConstraints { None = 0, FreezePositionY = 4, FreezeRotation = 112 }
+    public enum RigidbodyConstraints { None = 0, FreezePositionY = 4 }
 
     public class Rigidbody : Component
     {
