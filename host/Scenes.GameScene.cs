@@ -163,6 +163,7 @@ public static partial class Scenes
         // The HUD.
         GameObject controller = Obj("Controller");
         GameObject highScore = Obj("highScoreSprite", active: false);
+        highScore.AddComponent<SpriteRenderer>().sprite = new Sprite(highScore.name);
         controller.AddComponent<ScoreCounts>().highScoreSprite = highScore;
         controller.AddComponent<GameOver>();
         controller.AddComponent<Health>();

@@ -37,6 +37,7 @@ public static partial class Scenes
         submit.userNameParent = Obj("userNameParent", active: false);
         submit.finalLeaderboardPArent = Obj("finalLeaderboardPArent", active: false);
         submit.noInternetObj = Obj("noInternetObj", active: false);
+        submit.noInternetObj.AddComponent<SpriteRenderer>().sprite = new Sprite("noInternetObj");
         Fill(controller.AddComponent<DisplayingScore>(), submit.gameOverParent);
         Fill(controller.AddComponent<HighscoreScript>(), submit.gameOverParent);
         GameOverScript buttons = Fill(controller.AddComponent<GameOverScript>(), submit.gameOverParent);

@@ -138,7 +138,7 @@ public class RunTests : Play
         Do("wait 1");
         Assert.False(Find("highScoreSprite").activeInHierarchy);
         Do("wait 1.5");
-        Assert.True(Find("highScoreSprite").activeInHierarchy);
+        Assert.Equal("highScoreSprite", Game.Screen()["highScoreSprite"]);
         Do("wait 1.6");
         Assert.Null(Find("highScoreSprite"));
     }

@@ -106,7 +106,7 @@ public class ScoreTests : Play
             Submit("Asha", "9876543210");
         }
         finally { server.Start(); }
-        Assert.True(Shown("noInternetObj"));
+        Assert.Equal("noInternetObj", Game.Screen()["noInternetObj"]);
         Assert.True(Shown("gameOverParent"));
         Assert.False(Shown("finalLeaderboardPArent"));
         Assert.Equal("", File.ReadAllText(scores));
