@@ -75,7 +75,7 @@ public class PlayerMotion : MonoBehaviour
 
 		if (hit)
 		{
-			StartCoroutine("hittaken");
+			StartCoroutine("hittaken", 10.0f);
 
 		}
 	}
@@ -210,9 +210,11 @@ public class PlayerMotion : MonoBehaviour
     }
 
 
-	IEnumerator hittaken()
+	IEnumerator hittaken(float delay)
 	{
-
+		yield return new WaitForSeconds(delay);
+		// Update starts a copy every frame while hit is set; the first to finish ends them all.
+		StopCoroutine("hittaken");
 		hit = false;
 		Debug.Log("working");
 

@@ -111,7 +111,7 @@ public class HazardTests : Play
     }
 
     [Fact]
-    public void EnemiesSpawnAheadTurnToTheRunnerAndEverySwordHitCostsTen()
+    public void EnemiesSpawnAheadTurnToTheRunnerAndASwordHitCostsTenOncePerTenSeconds()
     {
         PlayGame();
         Do("wait 6.1");
@@ -119,14 +119,15 @@ public class HazardTests : Play
         Assert.True(enemy.transform.position.z > At("Player").z);
 
         QuietGame();
-        for (int i = 1; i <= 2; i++)
+        foreach (var (pause, health) in new[] { ("wait 0", 90), ("wait 0", 90), ("wait 8.8", 80), ("wait 0", 80) })
         {
+            Do(pause);
             GameObject e = Place(Enemy(1), 0, 15, -2.3f);
             Do("wait 0.1");
             Vector3 toRunner = (At("Player") - e.transform.position).normalized;
             Assert.True(e.transform.forward.z < -0.9f && toRunner.z < -0.9f);
             Do("wait 1");
-            Assert.Equal(100 - 10 * i, Health.health_Count);
+            Assert.Equal(health, Health.health_Count);
         }
     }
 

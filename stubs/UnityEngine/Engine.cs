@@ -16,7 +16,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
-        static readonly List<(Coroutine c, object wait, float due, int frame)> coroutines = new List<(Coroutine, object, float, int)>();
+        internal static readonly List<(Coroutine c, object wait, float due, int frame)> coroutines = new List<(Coroutine, object, float, int)>();
         internal static readonly List<(Object obj, float due)> destroyQueue = new List<(Object, float)>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
@@ -139,9 +139,9 @@ namespace UnityEngine
                 if (mb.started && Running(mb)) Send(mb, message);
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method = null)
         {
-            var c = new Coroutine { owner = owner, routine = routine };
+            var c = new Coroutine { owner = owner, routine = routine, method = method };
             Advance(c);
             return c;
         }

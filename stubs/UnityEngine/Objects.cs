@@ -151,6 +151,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string method;
     }
 
     public class MonoBehaviour : Behaviour
@@ -171,7 +172,13 @@ namespace UnityEngine
                 Debug.Log("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            return StartCoroutine((IEnumerator)m.Invoke(this, args));
+            return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
+        }
+
+        /// <summary>Ends this behaviour's pending coroutines that StartCoroutine started by this name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            Engine.coroutines.RemoveAll(co => co.c.owner == (object)this && co.c.method == methodName);
         }
 
         public static void print(object message) { Debug.Log(message); }
