@@ -282,6 +282,8 @@ public class SoundPlayScript : MonoBehaviour
 	{
 		runSource.Pause ();
 		yield return new WaitForSeconds (1.0f);
-		runSource.Play ();
+		// Only while the run sound is still on: on foot in GameScene, and the run not over.
+		if (!executeOnlyOnce && !GameOver.gameOver)
+			runSource.Play ();
 	}
 }

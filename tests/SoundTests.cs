@@ -37,6 +37,25 @@ public class SoundTests : Play
     }
 
     [Fact]
+    public void AJumpDoesNotBringTheRunSoundBackAfterTheJeepOrAFall()
+    {
+        PlayGame("firstGame=1");
+        ClearRoad();
+        Do("swipe up");
+        Find("Player").GetComponent<JeepPower>().enableJeep();
+        Do("wait 1.1");
+        Assert.False(Source("runSource").isPlaying);
+        Assert.True(Source("jeepEngineSource").isPlaying);
+
+        PlayGame("firstGame=1");
+        ClearRoad();
+        Do("swipe up");
+        Health.health_Count = 0;
+        Do("wait 1.1");
+        Assert.False(Source("runSource").isPlaying);
+    }
+
+    [Fact]
     public void TheOneSoundObjectLivesOnAcrossScenes()
     {
         Launch();
