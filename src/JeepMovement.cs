@@ -30,8 +30,8 @@ public class JeepMovement : MonoBehaviour {
 			{
 				rotation=0f;
 				rigidbody.MovePosition(new Vector3(rigidbody.position.x+0.1f,rigidbody.position.y,rigidbody.position.z));
-				// Yaw grows by 0.25 each step to at most 5 degrees right.
-				if(transform.eulerAngles.y<5)
+				// Yaw grows by 0.25 each step to at most 5 degrees right; a left yaw reads above 180.
+				if(transform.eulerAngles.y<5 || transform.eulerAngles.y>180)
 				{
 					
 					transform.eulerAngles += jeepRotation;
@@ -78,7 +78,7 @@ public class JeepMovement : MonoBehaviour {
 			{
 				
 				rigidbody.MovePosition(new Vector3(rigidbody.position.x+0.1f,rigidbody.position.y,rigidbody.position.z));
-				if(transform.eulerAngles.y<5)
+				if(transform.eulerAngles.y<5 || transform.eulerAngles.y>180)
 				{
 					
 					transform.eulerAngles += jeepRotation;

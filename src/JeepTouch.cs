@@ -31,6 +31,7 @@ public class JeepTouch : MonoBehaviour
             }
         if(other.gameObject.tag == "Obstacles" || other.gameObject.tag == "Truck")
             {
+                JeepPowerInvoker.Invoke_Flag = false;
                 Destroy(gameObject);
             }
     }

@@ -71,6 +71,23 @@ public class JeepTests : Play
     }
 
     [Fact]
+    public void APowerUpThatLandsOnAnObstacleIsGoneAndComesAgain()
+    {
+        ClearGame();
+        for (float start = Time.time; Clones("JeepPowerUp").Length == 0 && Time.time < start + 50.1f;) Do("wait 0.02");
+        GameObject powerUp = Clones("JeepPowerUp").Single();
+        var obstacle = new GameObject("Block");
+        obstacle.tag = "Obstacles";
+        obstacle.AddComponent<BoxCollider>();
+        obstacle.AddComponent<Rigidbody>().isKinematic = true;
+        obstacle.transform.position = powerUp.transform.position;
+        Do("wait 0.04");
+        Assert.False(powerUp);
+        Do("wait 50.1");
+        Assert.NotEmpty(Clones("JeepPowerUp"));
+    }
+
+    [Fact]
     public void DustbinsAndCartsScoreAndTheBarrelIsThrownAtTheJeep()
     {
         InTheJeep();
@@ -117,10 +134,14 @@ public class JeepTests : Play
         Assert.True(At("Jeep").x > x + 4);
         Do("tilt -0.5", "wait 1");
         Assert.Equal(355, Find("Jeep").transform.eulerAngles.y, 0);
+        Do("tilt 0.5");
+        Assert.Equal(355.25f, Find("Jeep").transform.eulerAngles.y, 1);
         Do("tilt 0.05");
         Assert.Equal(0, Find("Jeep").transform.eulerAngles.y, 2);
         Do("platform WindowsEditor", "key RightArrow");
         Assert.Equal(0.25f, Find("Jeep").transform.eulerAngles.y, 2);
+        Do("key LeftArrow", "key LeftArrow", "key LeftArrow", "key RightArrow");
+        Assert.Equal(359.75f, Find("Jeep").transform.eulerAngles.y, 1);
     }
 
     [Fact]
