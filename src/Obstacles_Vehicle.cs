@@ -79,8 +79,8 @@ public class Obstacles_Vehicle : MonoBehaviour {
 				{
 					Position_Obstacle = new Vector3(Obstacle_Lane_Bus[Random.Range(0,3)],-3.26f,Player.transform.position.z+150);
 				}
+			Instantiate(Obstacles_Object[i],Position_Obstacle,Obstacles_Object[i].transform.rotation);
 		}
-		Instantiate(Obstacles_Object[i],Position_Obstacle,Obstacles_Object[i].transform.rotation);
 		Obstacle_Flag = false;
 		
 		

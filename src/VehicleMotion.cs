@@ -82,9 +82,9 @@ public class VehicleMotion : MonoBehaviour {
         WheelTransFL.localEulerAngles = new Vector3(WheelTransFL.localEulerAngles.x,
                                    WheelFL.steerAngle - WheelTransFL.localEulerAngles.z,
                                    WheelTransFL.localEulerAngles.z);
-        WheelTransFR.localEulerAngles = new Vector3(WheelTransFL.localEulerAngles.x,
-                                   WheelFR.steerAngle - WheelTransFL.localEulerAngles.z,
-                                   WheelTransFL.localEulerAngles.z);
+        WheelTransFR.localEulerAngles = new Vector3(WheelTransFR.localEulerAngles.x,
+                                   WheelFR.steerAngle - WheelTransFR.localEulerAngles.z,
+                                   WheelTransFR.localEulerAngles.z);
         
     }
 
