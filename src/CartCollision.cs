@@ -5,7 +5,7 @@ public class CartCollision : MonoBehaviour {
 
 	private GameObject _1000;
 	private GameObject _1500;
-	private bool flag = false;
+	private bool bonusGiven = false;
 
 	void Start () {
 
@@ -16,13 +16,13 @@ public class CartCollision : MonoBehaviour {
 	void OnTriggerEnter(Collider collision){
 		print ("Cartttt");
 		print (collision.collider.gameObject.transform.root.name);
-		// Checking the root name lets any collider in the Jeep hierarchy count; flag limits the
-		// award to the first entry.
-		if (flag == false && collision.collider.gameObject.transform.root.name.Equals ("Jeep")) {
+		// Checking the root name lets any collider in the Jeep hierarchy count; bonusGiven limits
+		// the award to the first entry.
+		if (bonusGiven == false && collision.collider.gameObject.transform.root.name.Equals ("Jeep")) {
 			_1500.GetComponent<Animator> ().SetTrigger("Boost1000");
 			ScoreCounts.Score_Value += 1500;
 			print ("Dustbin");
-			flag = true;
+			bonusGiven = true;
 		}
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class DusbinCollision : MonoBehaviour {
 private GameObject _1000;
 	private GameObject _1500;
-	private bool flag = false;
+	private bool bonusGiven = false;
 
 	// Use this for initialization
 	void Start () {
@@ -12,13 +12,13 @@ private GameObject _1000;
 	}
 	void OnCollisionEnter(Collision collision)
 	{
-		// flag limits the 1000-point bonus and animation to this bin's first Jeep hit.
-		if(collision.gameObject.tag == "Jeep"  && flag == false){
+		// bonusGiven limits the 1000-point bonus and animation to this bin's first Jeep hit.
+		if(collision.gameObject.tag == "Jeep"  && bonusGiven == false){
 
 			_1000.GetComponent<Animator>().SetTrigger("Boost1000");
 			ScoreCounts.Score_Value += 1000;
 			print ("Dustbin");
-			flag = true;
+			bonusGiven = true;
 		}			
 	}	
 }

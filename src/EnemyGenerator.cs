@@ -3,8 +3,8 @@ using UnityEngine;
 public class EnemyGenerator : MonoBehaviour {
 
 	GameObject Player;
-	bool flag;
-	bool flag1;
+	bool enemyInvoked;
+	bool jeepEnemyInvoked;
 	float PlayerSpeed;
 	PlayerMotion playerMotionScript;
 
@@ -30,7 +30,7 @@ public class EnemyGenerator : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		if (JeepPower.Player_On && flag == false) 
+		if (JeepPower.Player_On && enemyInvoked == false) 
 		{
 			CancelInvoke ("GeneratorJeepEnemyFunc");
 			PlayerSpeed = playerMotionScript.PlayerSpeed;
@@ -52,14 +52,14 @@ public class EnemyGenerator : MonoBehaviour {
 			}
 			// Both flags stay set until the scheduled spawn runs, so only one spawn is pending per
 			// mode.
-			flag = true;
+			enemyInvoked = true;
 		}
 
-		if (JeepPower.Jeep_On && flag1 == false)
+		if (JeepPower.Jeep_On && jeepEnemyInvoked == false)
 		{
 			CancelInvoke ("GeneratorFunc");
 			Invoke ("GeneratorJeepEnemyFunc", Random.Range (2f, 4f));
-			flag1 = true;
+			jeepEnemyInvoked = true;
 		}
 	}
 	void GeneratorJeepEnemyFunc()
@@ -68,8 +68,8 @@ public class EnemyGenerator : MonoBehaviour {
 		int E = Random.Range (0, 5); 
 		Vector3 Pos = new Vector3 (Random.Range (-2.5f, 2.5f), -2.3f, obsles.Position_Obstacle.z + 50);
 		Instantiate (Enemy [E], Pos, Enemy [E].transform.rotation);
-		flag1 = false;
-		flag = false;
+		jeepEnemyInvoked = false;
+		enemyInvoked = false;
 	}
 	void GeneratorFunc()
 	{
@@ -82,7 +82,7 @@ public class EnemyGenerator : MonoBehaviour {
 			Instantiate (Enemy [E], Pos, Enemy [E].transform.rotation);
 			prevEnemyPos = Pos;
 		}
-		flag = false;
-		flag1 = false;
+		enemyInvoked = false;
+		jeepEnemyInvoked = false;
 	}
 }

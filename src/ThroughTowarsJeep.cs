@@ -3,7 +3,7 @@ using UnityEngine;
 public class ThroughTowarsJeep : MonoBehaviour
 {
     private GameObject Jeep;
-    private bool flag;
+    private bool thrown;
     // Use this for initialization
     void Start()
     {
@@ -20,7 +20,7 @@ public class ThroughTowarsJeep : MonoBehaviour
 
         if(JeepPower.Jeep_On)
         {
-            if (Mathf.Abs(transform.position.z - Jeep.transform.position.z) < 20 && !flag)
+            if (Mathf.Abs(transform.position.z - Jeep.transform.position.z) < 20 && !thrown)
             {
                 print("Trow");
                gameObject.GetComponent<Rigidbody>().isKinematic=false;
@@ -28,7 +28,7 @@ public class ThroughTowarsJeep : MonoBehaviour
                transform.parent.GetChild(1).GetChild(0).GetComponent<Animator>().SetTrigger("Throw");
                Vector3 ShootDirection = (Jeep.transform.position - transform.position).normalized;
                GetComponent<Rigidbody>().AddForce(transform.parent.GetChild(1).forward * 1500);
-               flag=true;
+               thrown=true;
             }
         }
 	

@@ -7,15 +7,15 @@ public class TurnOnInternet : MonoBehaviour {
     /// <summary>
     /// Static, so the check runs once per app session rather than on every scene load.
     /// </summary>
-    public static bool flag = false;
+    public static bool checkStarted = false;
 	// Use this for initialization
 	void Start () {
-	    if(!flag){
+	    if(!checkStarted){
         WWW url_Submission;
         url_Submission = new WWW("https://www.google.co.in/");
 
         StartCoroutine(waitSubmission(url_Submission));
-        flag = true;
+        checkStarted = true;
 		}
 	}
 	
