@@ -19,7 +19,7 @@ public class GameOverScript : MonoBehaviour {
 
         // The count is stored once when the screen opens, so later changes to it are not saved
         // under "dv".
-        diavalue = (int)ScoreCounts.diamondsc;
+        diavalue = ScoreCounts.diamondsc;
         PlayerPrefs.SetInt("dv", diavalue);
 	}
 	

@@ -24,7 +24,7 @@ public class ScoreCounts : MonoBehaviour
         firstGame = PlayerPrefs.GetInt("firstGame");
        
         diamondsc = PlayerPrefs.GetInt("dv");
-        if((int)diamondsc == 0 && firstGame==0)
+        if(diamondsc == 0 && firstGame==0)
         {
             diamondsc = 1;
         }
@@ -46,17 +46,17 @@ public class ScoreCounts : MonoBehaviour
             {
                 if (JeepPower.Jeep_On)
                 {
-                    Score_Value = (int)Score_Value + 50;
+                    Score_Value = Score_Value + 50;
                 }
 
                 else
                 {
-                    Score_Value = (int)Score_Value + 7;
+                    Score_Value = Score_Value + 7;
                 }
                 timeCounter = 0.0f;
             }
         }
-        if(highScore >0 && (int)Score_Value > highScore && executeOnlyOnce)
+        if(highScore >0 && Score_Value > highScore && executeOnlyOnce)
         {
             highScoreSprite.SetActive(true);
             Destroy(highScoreSprite, 1.5f);

@@ -26,7 +26,6 @@ public class ThroughTowarsJeep : MonoBehaviour
                gameObject.GetComponent<Rigidbody>().isKinematic=false;
                transform.parent.GetChild(1).LookAt(Jeep.transform);
                transform.parent.GetChild(1).GetChild(0).GetComponent<Animator>().SetTrigger("Throw");
-               Vector3 ShootDirection = (Jeep.transform.position - transform.position).normalized;
                GetComponent<Rigidbody>().AddForce(transform.parent.GetChild(1).forward * 1500);
                thrown=true;
             }

@@ -46,9 +46,7 @@ public class YesterDayScore : MonoBehaviour {
 			print("No Internet");
 		}else{
 		
-		string url_Yesterday = urlYesterDay.text;
-			
-		var variable = Json.Deserialize(url_Yesterday) as System.Collections.Generic.List<object>;
+		var variable = Json.Deserialize(urlYesterDay.text) as System.Collections.Generic.List<object>;
 
         int Rank = 0;
         N = null;
