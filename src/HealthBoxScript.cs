@@ -11,7 +11,7 @@ public class HealthBoxScript : MonoBehaviour {
 
 	public float YPos = -3.25f;
 	
-	float[] coinPosition_Array = {-2f, 0f, 2f};
+	float[] healthBoxPosition_Array = {-2f, 0f, 2f};
 	
 	GameObject Player;
 
@@ -39,7 +39,7 @@ public class HealthBoxScript : MonoBehaviour {
 			// Picks one of three lanes at random and places the box 25 units ahead of the current
 			// obstacle.
 			tempPosVec =  new Vector3( 
-                coinPosition_Array[ Random.Range( 0, coinPosition_Array.Length)], 
+                healthBoxPosition_Array[ Random.Range( 0, healthBoxPosition_Array.Length)], 
                 YPos, 
                 ov.Position_Obstacle.z + 25);
 

@@ -8,22 +8,22 @@ public class InternetPingScript : MonoBehaviour {
     public static int AllowCount;
     public static bool AllowFlag = false;
     public static bool connectionStatus;
-    WWW url_Submission;
+    WWW url_Ping;
     /// <summary>
     /// connectionStatus stays false until the request finishes. Any error, including no network,
     /// leaves it false.
     /// </summary>
     void Start()
     {
-        url_Submission = new WWW("http://connectivity-check.example");
-        StartCoroutine(waitSubmission(url_Submission));
+        url_Ping = new WWW("http://connectivity-check.example");
+        StartCoroutine(waitPing(url_Ping));
     }
 
-    IEnumerator waitSubmission(WWW url_Submission)
+    IEnumerator waitPing(WWW url_Ping)
     {
-        yield return url_Submission;
+        yield return url_Ping;
 
-        if (url_Submission.error != null)
+        if (url_Ping.error != null)
         {
             connectionStatus = false;
         }

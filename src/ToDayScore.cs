@@ -20,7 +20,7 @@ public class ToDayScore : MonoBehaviour
         StartCoroutine(waitForBoard(urlTodayDay));
 	
 	}
-    Dictionary<string,object> N = null;
+    Dictionary<string,object> entry = null;
     public IEnumerator waitForBoard(WWW urlTodayDay)
     {
         yield return urlTodayDay;
@@ -30,18 +30,18 @@ public class ToDayScore : MonoBehaviour
         }
         else
         {
-            List<object> variable = Json.Deserialize(urlTodayDay.text) as List<object>;
+            List<object> entries = Json.Deserialize(urlTodayDay.text) as List<object>;
             int Rank = 0;
-            N = null;
-            foreach(var str in variable)
+            entry = null;
+            foreach(var item in entries)
             {
                 if(Rank < 5)
                     {
-                        N = str as Dictionary<string, object>;
+                        entry = item as Dictionary<string, object>;
 
-                        userName[Rank] = N["username"].ToString();
-                        phNo[Rank] = N["mobilenumber"].ToString();
-                        score[Rank] = N["score"].ToString();
+                        userName[Rank] = entry["username"].ToString();
+                        phNo[Rank] = entry["mobilenumber"].ToString();
+                        score[Rank] = entry["score"].ToString();
 
                         phArray = phNo[Rank].ToCharArray();
 

@@ -11,19 +11,19 @@ public class TurnOnInternet : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	    if(!checkStarted){
-        WWW url_Submission;
-        url_Submission = new WWW("https://www.google.co.in/");
+        WWW url_Ping;
+        url_Ping = new WWW("https://www.google.co.in/");
 
-        StartCoroutine(waitSubmission(url_Submission));
+        StartCoroutine(waitPing(url_Ping));
         checkStarted = true;
 		}
 	}
 	
-	IEnumerator waitSubmission(WWW url_Submission)
+	IEnumerator waitPing(WWW url_Ping)
 	{
-        yield return url_Submission;
+        yield return url_Ping;
 
-        if (url_Submission.error != null)
+        if (url_Ping.error != null)
         {
             // Full scale shows the no-internet notice when the request fails; zero scale hides it.
             transform.localScale = new Vector3(1, 1, 1);

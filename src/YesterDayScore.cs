@@ -20,7 +20,7 @@ public class YesterDayScore : MonoBehaviour {
 	/// </summary>
 	public static string playerName;
 
-    System.Collections.Generic.Dictionary<string,object> N;
+    System.Collections.Generic.Dictionary<string,object> entry;
 	
 	bool Display_;
 
@@ -46,18 +46,18 @@ public class YesterDayScore : MonoBehaviour {
 			print("No Internet");
 		}else{
 		
-		var variable = Json.Deserialize(urlYesterDay.text) as System.Collections.Generic.List<object>;
+		var entries = Json.Deserialize(urlYesterDay.text) as System.Collections.Generic.List<object>;
 
         int Rank = 0;
-        N = null;
-		foreach(var n in variable) {
+        entry = null;
+		foreach(var item in entries) {
 			
 			// Only the first entry of the list is used.
 			if(Rank<1){
-				 N = n as System.Collections.Generic.Dictionary<string,object>;
-				userName = N["username"].ToString();
-				phNo = N["mobilenumber"].ToString();
-				score = N["score"].ToString();
+				 entry = item as System.Collections.Generic.Dictionary<string,object>;
+				userName = entry["username"].ToString();
+				phNo = entry["mobilenumber"].ToString();
+				score = entry["score"].ToString();
 				Rank ++;
 				
 	            phArray = phNo.ToCharArray();
